@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UpGrade : MonoBehaviour
+{
+    public static int PageCount;
+}
