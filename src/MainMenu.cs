@@ -34,9 +34,7 @@ public class MainMenu : MonoBehaviour
         {
             iTween.ScaleFrom(obj, iTween.Hash("x", 0, "y", 0, "time", 0.5f, "delay", 0.8f, "easetype", iTween.EaseType.easeOutBounce));
         }
-        // The start x is taken from bottomStrip, not Char, so Char enters from 150 units left of
-        // the bottom strip's x.
-        iTween.MoveFrom(Char, iTween.Hash("x", (bottomStrip.transform.position.x - moveValue), "time", 0.5f, "delay", 0.3f));
+        iTween.MoveFrom(Char, iTween.Hash("x", (Char.transform.position.x - moveValue), "time", 0.5f, "delay", 0.3f));
         // The bottom row rises in one by one, each 0.1 s after the last, starting at 1.5 s.
         float delayTime = 1.5f;
         foreach (GameObject obj in objectsType2)
