@@ -108,7 +108,7 @@ public struct Vector3
     public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
     {
         float distance = Distance(current, target);
-        if (distance <= maxDistanceDelta || distance == 0)
+        if (distance <= maxDistanceDelta)
         {
             return target;
         }

@@ -3,7 +3,6 @@
 // in its time (ease types are taken, not drawn), and back and forth without end for pingPong.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -11,10 +10,9 @@ public class iTween : MonoBehaviour
     public enum EaseType { linear, easeOutBounce, easeInOutElastic }
     public enum LoopType { pingPong }
 
-    static List<iTween> running = new();
     Vector3 from, to;
     float began, delay, time;
-    bool pingPong, scale;
+    bool pingPong, scale, done;
     string onupdate;
 
     public static Hashtable Hash(params object[] args)
@@ -46,7 +44,9 @@ public class iTween : MonoBehaviour
         Add(target, args, target.transform.localScale, placed).scale = true;
     }
 
-    public static void Stop(GameObject target) => running.RemoveAll(tween => tween.gameObject == target);
+    public static void Stop(GameObject target) => target.SendMessage("StopTween");
+
+    void StopTween() => done = true;
 
     static float Get(Hashtable args, string key, float otherwise) => args.ContainsKey(key) ? Convert.ToSingle(args[key]) : otherwise;
 
@@ -59,13 +59,12 @@ public class iTween : MonoBehaviour
         tween.delay = Get(args, "delay", 0);
         tween.time = Get(args, "time", 1);
         tween.pingPong = args["looptype"] is LoopType.pingPong;
-        running.Add(tween);
         return tween;
     }
 
     void Update()
     {
-        if (!running.Contains(this))
+        if (done)
         {
             return;
         }
@@ -77,7 +76,7 @@ public class iTween : MonoBehaviour
         else if (part >= 1)
         {
             part = 1;
-            running.Remove(this);
+            done = true;
         }
         Vector3 value = Vector3.MoveTowards(from, to, Vector3.Distance(from, to) * part);
         if (onupdate != null)
